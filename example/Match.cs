@@ -78,7 +78,7 @@ public class Match
         return o;
     }
 
-    public static void Frame()
+    private static void Frame()
     {
         foreach (GameObject o in objects)
         {
