@@ -19,7 +19,7 @@ public class Bot2 : MonoBehaviour
     {
         // Needs exactly one object tagged "Ball"; if none exists, this throws and Update has no
         // target.
-        target = GameObject.FindGameObjectWithTag("Ball").GetComponent<Transform>(); ;
+        target = GameObject.FindGameObjectWithTag("Ball").GetComponent<Transform>();
     }
 
     // Update is called once per frame
